@@ -40,6 +40,14 @@ public class CalculatorTests
     }
 
     [Fact]
+    public void ChainsOperationsFromTheAnswer()
+    {
+        var scene = new Scene();
+        Assert.Equal("10' 0\" [ft]", Play(scene, "5", "+", "3", "+", "2", "="));
+        Assert.Equal("14' 0\" [ft]", Play(scene, "+", "4", "="));
+    }
+
+    [Fact]
     public void ConvertsBothWays()
     {
         var scene = new Scene();

@@ -174,6 +174,11 @@ public class CalcManager : MonoBehaviour
         //This stops the possibility of spamming the equals button, it keeps the first answer from being
         //reused over and over
         equals.interactable = false;
+
+        //An operator standing in for equals carries the answer on as the first operand; after equals
+        //itself, the next operator takes the answer shown as a new first operand
+        firstOperand = skippedEquals ? totalInches : 0;
+        skippedEquals = false;
     }
 
     //This function takes a value and convertes it to inches
