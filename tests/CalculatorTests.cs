@@ -45,6 +45,7 @@ public class CalculatorTests
         var scene = new Scene();
         Assert.Equal("10' 0\" [ft]", Play(scene, "5", "+", "3", "+", "2", "="));
         Assert.Equal("14' 0\" [ft]", Play(scene, "+", "4", "="));
+        Assert.Equal("10' 0\" [ft]", Play(scene, "+", "-", "4", "="));
     }
 
     [Fact]

@@ -103,7 +103,8 @@ public class CalcManager : MonoBehaviour
             return;
         }
 
-        if (firstOperand != 0)
+        //Until a second operand is typed, another operator only switches the operation
+        if (firstOperand != 0 && clearDisplay == false)
         {
             skippedEquals = true;
             Equals();
