@@ -270,27 +270,27 @@ public class CalcManager : MonoBehaviour
         ft = tappedMeasurement;
         if (ft == true)
         {
-            ColorBlock cB = ftHighlight.colors;
-            cB.normalColor = highlight;
-            cB.highlightedColor = highlight;
-            ftHighlight.colors = cB;
+            ColorBlock ftColors = ftHighlight.colors;
+            ftColors.normalColor = highlight;
+            ftColors.highlightedColor = highlight;
+            ftHighlight.colors = ftColors;
 
-            ColorBlock cW = inHighlight.colors;
-            cW.normalColor = Color.white;
-            cW.highlightedColor = Color.white;
-            inHighlight.colors = cW;
+            ColorBlock inColors = inHighlight.colors;
+            inColors.normalColor = Color.white;
+            inColors.highlightedColor = Color.white;
+            inHighlight.colors = inColors;
         }
         else
         {
-            ColorBlock cW = inHighlight.colors;
-            cW.normalColor = highlight;
-            cW.highlightedColor = highlight;
-            inHighlight.colors = cW;
+            ColorBlock inColors = inHighlight.colors;
+            inColors.normalColor = highlight;
+            inColors.highlightedColor = highlight;
+            inHighlight.colors = inColors;
 
-            ColorBlock cB = ftHighlight.colors;
-            cB.normalColor = Color.white;
-            cB.highlightedColor = Color.white;
-            ftHighlight.colors = cB;
+            ColorBlock ftColors = ftHighlight.colors;
+            ftColors.normalColor = Color.white;
+            ftColors.highlightedColor = Color.white;
+            ftHighlight.colors = ftColors;
         }
 
     }
