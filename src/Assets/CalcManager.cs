@@ -194,8 +194,7 @@ public class CalcManager : MonoBehaviour
     {
         int remainder = totalInches % 12;
         int feetSubTotal = totalInches - remainder;
-        int feetConverted = feetSubTotal / 12;
-        answerFeet = feetConverted;
+        answerFeet = feetSubTotal / 12;
         answerInches = remainder;
     }
 
